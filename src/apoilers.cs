@@ -21,9 +21,6 @@ public class apoilers : MonoBehaviour
         Quaternion rot=gameObject.transform.rotation;//get rotation
         GameObject a=Instantiate(spoilers[index],spoiler_point.position,rot);//spawn slecteted spoiler at point for instantuate car 
         a.transform.parent=spoiler_parent.transform;
-        // The index moves one past the spawned spoiler, so the first change_spo call skips one
-        // entry.
-        index++;
         }
     }
     public void change_spo()
