@@ -27,7 +27,7 @@ public static class example {
 	}
 
 	// a car as the editor holds it: controller, collider, four wheels and, under the front left one, a tyre
-	static GameObject car (string name, GameObject parent = null) {
+	static GameObject car (string name, GameObject parent) {
 		GameObject c = obj (name, true, parent);
 		c.tag = "Player";
 		c.AddComponent<Collider> ();
@@ -144,14 +144,14 @@ public static class example {
 			level ();
 	}
 
-	static void frames (int n) {
+	public static void frames (int n) {
 		for (int i = 0; i < n; i++)
 			PlayerLoop.RunFrame (0.1f);
 	}
 
-	static T find<T> (string name) => GameObject.Find (name).GetComponent<T> ();
-	static GameObject shown => GameObject.Find ("parent").transform.GetChild (0).gameObject;
-	static RCC_CarControllerV3 rcc => shown.GetComponent<RCC_CarControllerV3> ();
+	public static T find<T> (string name) => GameObject.Find (name).GetComponent<T> ();
+	public static GameObject shown => GameObject.Find ("parent").transform.GetChild (0).gameObject;
+	public static RCC_CarControllerV3 rcc => shown.GetComponent<RCC_CarControllerV3> ();
 	static bool on (string name) => GameObject.Find (name) != null;
 	static void say (string line) => System.Console.WriteLine (line);
 

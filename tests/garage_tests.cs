@@ -12,13 +12,13 @@ public class garage_tests {
 	public void showroom_shows_saved_car_and_wraps_both_ways () {
 		PlayerPrefs.SetInt ("car_index", 2);
 		play.load (0);
-		Assert.Equal ("16-z4", play.shown.name);
+		Assert.Equal ("16-z4", example.shown.name);
 		Input.Press (KeyCode.K);
-		play.run (1);
+		example.frames (1);
 		Input.Release (KeyCode.K);
-		Assert.Equal ("1-m3", play.shown.name);
-		play.find<car_ins> ("showroom").change_pre ();
-		Assert.Equal ("16-z4", play.shown.name);
+		Assert.Equal ("1-m3", example.shown.name);
+		example.find<car_ins> ("showroom").change_pre ();
+		Assert.Equal ("16-z4", example.shown.name);
 		Assert.Equal (1, GameObject.Find ("parent").transform.childCount);
 	}
 
@@ -26,23 +26,23 @@ public class garage_tests {
 	public void saved_car_past_the_list_starts_at_0 () {
 		PlayerPrefs.SetInt ("car_index", 3);
 		play.load (0);
-		Assert.Equal ("1-m3", play.shown.name);
+		Assert.Equal ("1-m3", example.shown.name);
 		Assert.Equal (0, PlayerPrefs.GetInt ("car_index"));
 	}
 
 	[Fact]
 	public void browsing_keeps_the_saved_car_until_one_is_bought () {
 		play.load (0);
-		car_ins ins = play.find<car_ins> ("showroom");
+		car_ins ins = example.find<car_ins> ("showroom");
 		ins.change_next ();
-		Assert.Equal ("7-m5", play.shown.name);
+		Assert.Equal ("7-m5", example.shown.name);
 		Assert.Equal (0, PlayerPrefs.GetInt ("car_index"));
 		ins.pressedback ();
-		GameObject before = play.shown;
+		GameObject before = example.shown;
 		Assert.Equal ("1-m3", before.name);
 		ins.instance ();
-		Assert.NotSame (before, play.shown);
-		Assert.Equal ("1-m3", play.shown.name);
+		Assert.NotSame (before, example.shown);
+		Assert.Equal ("1-m3", example.shown.name);
 		ins.change_next ();
 		PlayerPrefs.SetInt ("7isbuyyed", 1);
 		ins.pressedbuy ();
@@ -55,7 +55,7 @@ public class garage_tests {
 		play.load (0);
 		Transform spoiler = GameObject.Find ("spoiler").transform;
 		Assert.Equal ("spoiler 19", spoiler.GetChild (0).gameObject.name);
-		apoilers spo = play.find<apoilers> ("spoiler menu");
+		apoilers spo = example.find<apoilers> ("spoiler menu");
 		spo.change_spo ();
 		Assert.Equal ("spoiler 20", spoiler.GetChild (0).gameObject.name);
 		spo.change_spo ();
@@ -67,7 +67,7 @@ public class garage_tests {
 	[Fact]
 	public void paint_gives_one_colour_or_one_each_and_none_when_not_changeable () {
 		play.load (0);
-		change_material paint = play.find<change_material> ("paint menu");
+		change_material paint = example.find<change_material> ("paint menu");
 		paint.is_Changeable = false;
 		paint.change ();
 		Assert.Equal (default (Color), paint.materials[0].color);
@@ -83,8 +83,8 @@ public class garage_tests {
 	[Fact]
 	public void tyre_colour_goes_on_the_shown_car () {
 		play.load (0);
-		play.find<tire_color> ("tyre menu").change ();
-		Material tyre = play.car.FrontLeftWheelTransform.GetChild (0).GetComponent<tire_color> ().color_of_tire;
+		example.find<tire_color> ("tyre menu").change ();
+		Material tyre = example.rcc.FrontLeftWheelTransform.GetChild (0).GetComponent<tire_color> ().color_of_tire;
 		Assert.Equal ("1-m3 tyre", tyre.name);
 		Assert.Equal (1f, tyre.color.a);
 	}
@@ -93,29 +93,29 @@ public class garage_tests {
 	public void nitro_and_turbo_flip_the_saved_flag_the_car_and_the_labels () {
 		PlayerPrefs.SetInt ("usenitro", 1);
 		play.load (0);
-		Assert.False (play.car.useNOS);
-		Assert.True (play.car.useTurbo);
-		nitro_turbo nt = play.find<nitro_turbo> ("nitro turbo menu");
+		Assert.False (example.rcc.useNOS);
+		Assert.True (example.rcc.useTurbo);
+		nitro_turbo nt = example.find<nitro_turbo> ("nitro turbo menu");
 		nt.nitro ();
-		Assert.True (play.car.useNOS);
+		Assert.True (example.rcc.useNOS);
 		Assert.Equal (0, PlayerPrefs.GetInt ("usenitro"));
 		Assert.True (nt.nos_text2.activeSelf);
 		Assert.Equal (1f, nt.nos_text2.GetComponent<Text> ().color.a);
-		play.run (10);
+		example.frames (10);
 		Assert.Equal (0f, nt.nos_text2.GetComponent<Text> ().color.a);
 		nt.nitro ();
-		Assert.False (play.car.useNOS);
+		Assert.False (example.rcc.useNOS);
 		Assert.Equal (1, PlayerPrefs.GetInt ("usenitro"));
 		Assert.True (nt.nos_text.activeSelf);
 		Assert.False (nt.nos_text2.activeSelf);
 		nt.nitro ();
 		Assert.False (nt.nos_text.activeSelf);
 		nt.turbo ();
-		Assert.False (play.car.useTurbo);
+		Assert.False (example.rcc.useTurbo);
 		Assert.Equal (1, PlayerPrefs.GetInt ("useturbo"));
 		Assert.True (nt.turbo_text.activeSelf);
 		nt.turbo ();
-		Assert.True (play.car.useTurbo);
+		Assert.True (example.rcc.useTurbo);
 		Assert.Equal (0, PlayerPrefs.GetInt ("useturbo"));
 		Assert.True (nt.turbo_text2.activeSelf);
 		Assert.False (nt.turbo_text.activeSelf);
@@ -127,8 +127,8 @@ public class garage_tests {
 	public void suspension_starts_from_defaults_and_saved_values () {
 		PlayerPrefs.SetInt ("1-m3r_camber", 3);
 		play.load (0);
-		sus_menu sus = play.find<sus_menu> ("suspension menu");
-		RCC_CarControllerV3 car = play.car;
+		sus_menu sus = example.find<sus_menu> ("suspension menu");
+		RCC_CarControllerV3 car = example.rcc;
 		Assert.Equal (0.135f, play.wheel (car.FrontRightWheelCollider).suspensionDistance);
 		Assert.Equal (35000f, play.wheel (car.RearLeftWheelCollider).suspensionSpring.spring);
 		Assert.Equal (4500f, play.wheel (car.RearRightWheelCollider).suspensionSpring.damper);
@@ -143,8 +143,8 @@ public class garage_tests {
 	[Fact]
 	public void suspension_handlers_set_only_their_own_wheels () {
 		play.load (0);
-		sus_menu sus = play.find<sus_menu> ("suspension menu");
-		RCC_CarControllerV3 car = play.car;
+		sus_menu sus = example.find<sus_menu> ("suspension menu");
+		RCC_CarControllerV3 car = example.rcc;
 		sus.fspr.GetComponent<Slider> ().value = 20000f;
 		sus.fsprr ();
 		Assert.Equal (20000f, play.wheel (car.FrontLeftWheelCollider).suspensionSpring.spring);
@@ -166,7 +166,7 @@ public class garage_tests {
 	public void sky_choice_is_saved_and_put_in_place_on_start (int choice, string skybox) {
 		play.load (0);
 		Assert.Equal ("scene sky", RenderSettings.skybox.name);
-		typeof (sky).GetMethod ("sky" + choice).Invoke (play.find<sky> ("sky menu"), null);
+		typeof (sky).GetMethod ("sky" + choice).Invoke (example.find<sky> ("sky menu"), null);
 		play.load (0);
 		Assert.Equal (skybox, RenderSettings.skybox.name);
 		Assert.Equal (choice != 3, GameObject.Find ("light") != null);
@@ -190,9 +190,9 @@ public class garage_tests {
 	[Fact]
 	public void traffic_choice_is_saved () {
 		play.load (0);
-		play.find<traffic> ("traffic menu").traffic_on ();
+		example.find<traffic> ("traffic menu").traffic_on ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("traffic"));
-		play.find<traffic> ("traffic menu").traffic_off ();
+		example.find<traffic> ("traffic menu").traffic_off ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("traffic"));
 	}
 
@@ -200,16 +200,16 @@ public class garage_tests {
 	public void turntable_turns_while_q_is_held () {
 		play.load (0);
 		Input.Press (KeyCode.Q);
-		play.run (10);
+		example.frames (10);
 		Input.Release (KeyCode.Q);
-		play.run (5);
+		example.frames (5);
 		Assert.Equal (20f, GameObject.Find ("turntable").transform.eulerAngles.y, 3);
 	}
 
 	[Fact]
 	public void both_objects_are_hidden_on_start () {
 		play.load (0);
-		NewBehaviourScript hide = play.find<NewBehaviourScript> ("hide on start");
+		NewBehaviourScript hide = example.find<NewBehaviourScript> ("hide on start");
 		Assert.False (hide.a1.activeSelf);
 		Assert.False (hide.a2.activeSelf);
 	}

@@ -15,10 +15,10 @@ public class level_tests {
 		PlayerPrefs.SetInt ("usenitro", 1);
 		PlayerPrefs.SetInt ("abs", 1);
 		play.load (1);
-		RCC_CarControllerV3 car = play.car;
+		RCC_CarControllerV3 car = example.rcc;
 		// the car's own value, put back by prefs over its frames
 		car.useNOS = true;
-		play.run (60);
+		example.frames (60);
 		Assert.Equal ("7-m5", car.gameObject.name);
 		Assert.Equal (0.2f, play.wheel (car.RearRightWheelCollider).suspensionDistance);
 		Assert.Equal (0.135f, play.wheel (car.FrontLeftWheelCollider).suspensionDistance);
@@ -38,19 +38,19 @@ public class level_tests {
 	public void prefs_does_nothing_while_create_menu_is_set () {
 		PlayerPrefs.SetInt ("create_menu", 1);
 		play.load (1, 61);
-		Assert.Equal (6, play.car.totalGears);
-		Assert.Equal (0f, play.wheel (play.car.FrontLeftWheelCollider).suspensionDistance);
+		Assert.Equal (6, example.rcc.totalGears);
+		Assert.Equal (0f, play.wheel (example.rcc.FrontLeftWheelCollider).suspensionDistance);
 	}
 
 	[Fact]
 	public void prefs_stops_after_61_frames () {
 		play.load (1, 60);
 		PlayerPrefs.SetInt ("cutter", 1);
-		play.run (1);
-		Assert.Equal (7500f, play.car.maxEngineRPM);
+		example.frames (1);
+		Assert.Equal (7500f, example.rcc.maxEngineRPM);
 		PlayerPrefs.SetInt ("cutter", 0);
-		play.run (1);
-		Assert.Equal (7500f, play.car.maxEngineRPM);
+		example.frames (1);
+		Assert.Equal (7500f, example.rcc.maxEngineRPM);
 	}
 
 	[Theory]
@@ -60,13 +60,13 @@ public class level_tests {
 	public void prefs_puts_the_saved_drive_type (int saved, RCC_CarControllerV3.WheelType type) {
 		PlayerPrefs.SetInt ("1-m3wheel_type", saved);
 		play.load (1, 61);
-		Assert.Equal (type, play.car._wheelTypeChoise);
+		Assert.Equal (type, example.rcc._wheelTypeChoise);
 	}
 
 	[Fact]
 	public void camera_button_goes_through_the_three_modes () {
 		play.load (1);
-		camera1 c1 = play.find<camera1> ("camera button");
+		camera1 c1 = example.find<camera1> ("camera button");
 		GameObject speedometer = c1.objects[0];
 		c1.pressed ();
 		Assert.True (c1.cam.GetComponent<OrbitCamera> ().enabled);
@@ -77,7 +77,7 @@ public class level_tests {
 		c1.slider_x.GetComponent<Slider> ().value = 30f;
 		c1.slider_y.GetComponent<Slider> ().value = 10f;
 		c1.value_changed ();
-		play.run (1);
+		example.frames (1);
 		Assert.Equal (30f, c1.cam.transform.eulerAngles.y);
 		Assert.Equal (10f, c1.cam.transform.eulerAngles.x);
 		c1.pressed ();
@@ -95,7 +95,7 @@ public class level_tests {
 	[Fact]
 	public void start_button_swaps_start_screen_for_play_interface () {
 		play.load (1);
-		Start_level sl = play.find<Start_level> ("start menu");
+		Start_level sl = example.find<Start_level> ("start menu");
 		sl.clicked_start ();
 		Assert.False (sl.star.activeSelf);
 		Assert.False (sl.can3.activeSelf);
@@ -105,7 +105,7 @@ public class level_tests {
 	[Fact]
 	public void panel_closes_and_opens () {
 		play.load (1);
-		active_mission panel = play.find<active_mission> ("mission panel");
+		active_mission panel = example.find<active_mission> ("mission panel");
 		panel.close ();
 		Assert.False (panel.gameObject.activeSelf);
 		panel.active ();
@@ -119,7 +119,7 @@ public class level_tests {
 		GameObject ball = new GameObject ("ball");
 		trigger.SendMessage ("OnTriggerStay", ball.AddComponent<Collider> ());
 		Assert.Same (trigger, GameObject.Find ("restart trigger"));
-		trigger.SendMessage ("OnTriggerStay", play.shown.GetComponent<Collider> ());
+		trigger.SendMessage ("OnTriggerStay", example.shown.GetComponent<Collider> ());
 		Assert.NotSame (trigger, GameObject.Find ("restart trigger"));
 		Assert.Equal (1, UnityEngine.SceneManagement.SceneManager.GetActiveScene ().buildIndex);
 	}
