@@ -111,8 +111,7 @@ public class prefs : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Drive type is read with the name from the previous call; on the first call name is still
-	/// unset, so the key lacks the car name.
+	/// Drive type is read under the car name that xx1 set.
 	/// </summary>
 	void xx3(){
 		// Values other than 0, 1 or 2 leave the previous wheel type in place.
@@ -173,6 +172,7 @@ public class prefs : MonoBehaviour {
 	void xx1(){
 		//sus
 		car = parent.transform.GetChild (0).gameObject;
+		name = car.name;
 		// distence adi adi
 		if (PlayerPrefs.GetFloat (name + "f_sus_distance") == 0)
 			PlayerPrefs.SetFloat (name + "f_sus_distance", 0.135f);
@@ -187,10 +187,10 @@ public class prefs : MonoBehaviour {
 		car.GetComponent<RCC_CarControllerV3> ().RearRightWheelCollider.GetComponent<WheelCollider> ().suspensionDistance = PlayerPrefs.GetFloat (name + "r_sus_distance");
 
 		// camber camber
-		car.GetComponent<RCC_CarControllerV3> ().FrontLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "f_camber");
-		car.GetComponent<RCC_CarControllerV3> ().FrontRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "f_camber");
-		car.GetComponent<RCC_CarControllerV3> ().RearRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "r_camber");
-		car.GetComponent<RCC_CarControllerV3> ().RearLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "r_camber");
+		car.GetComponent<RCC_CarControllerV3> ().FrontLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "f_camber");
+		car.GetComponent<RCC_CarControllerV3> ().FrontRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "f_camber");
+		car.GetComponent<RCC_CarControllerV3> ().RearRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "r_camber");
+		car.GetComponent<RCC_CarControllerV3> ().RearLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "r_camber");
 
 		// spring
 		if (PlayerPrefs.GetFloat (name + "f_sus_spring") == 0)

@@ -42,10 +42,10 @@ public class sus_menu : MonoBehaviour {
 		car.GetComponent<RCC_CarControllerV3> ().RearRightWheelCollider.GetComponent<WheelCollider> ().suspensionDistance = PlayerPrefs.GetFloat (name + "r_sus_distance");
 
 		//camber
-		car.GetComponent<RCC_CarControllerV3> ().FrontLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "f_camber");
-		car.GetComponent<RCC_CarControllerV3> ().FrontRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "f_camber");
-		car.GetComponent<RCC_CarControllerV3> ().RearRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "r_camber");
-		car.GetComponent<RCC_CarControllerV3> ().RearLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetInt (name + "r_camber");
+		car.GetComponent<RCC_CarControllerV3> ().FrontLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "f_camber");
+		car.GetComponent<RCC_CarControllerV3> ().FrontRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "f_camber");
+		car.GetComponent<RCC_CarControllerV3> ().RearRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "r_camber");
+		car.GetComponent<RCC_CarControllerV3> ().RearLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = PlayerPrefs.GetFloat (name + "r_camber");
 
 		//spring
 		if (PlayerPrefs.GetFloat (name + "f_sus_spring") == 0)
@@ -76,8 +76,8 @@ public class sus_menu : MonoBehaviour {
 		// Sliders are filled after defaults are written, so they show the applied values, not 0.
 		fdis.GetComponent<Slider> ().value = PlayerPrefs.GetFloat (name + "f_sus_distance");
 		rdis.GetComponent<Slider> ().value = PlayerPrefs.GetFloat (name + "r_sus_distance");
-		fcam.GetComponent<Slider> ().value = PlayerPrefs.GetInt (name + "f_camber");
-		rcam.GetComponent<Slider> ().value = PlayerPrefs.GetInt (name + "r_camber");
+		fcam.GetComponent<Slider> ().value = PlayerPrefs.GetFloat (name + "f_camber");
+		rcam.GetComponent<Slider> ().value = PlayerPrefs.GetFloat (name + "r_camber");
 		fspr.GetComponent<Slider> ().value = PlayerPrefs.GetFloat (name + "f_sus_spring");
 		rspr.GetComponent<Slider> ().value = PlayerPrefs.GetFloat (name + "r_sus_spring");
 		fdam.GetComponent<Slider> ().value = PlayerPrefs.GetFloat (name + "f_sus_damper");
@@ -105,8 +105,7 @@ public class sus_menu : MonoBehaviour {
 		car = parent.transform.GetChild (0).gameObject;
 		car.GetComponent<RCC_CarControllerV3> ().FrontLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = fcam.GetComponent<Slider> ().value;
 		car.GetComponent<RCC_CarControllerV3> ().FrontRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = fcam.GetComponent<Slider> ().value;
-		// Camber is saved as int, so 2.7 reloads as 2 even though the wheels got 2.7 now.
-		PlayerPrefs.SetInt (name + "f_camber", (int)fcam.GetComponent<Slider> ().value);
+		PlayerPrefs.SetFloat (name + "f_camber", fcam.GetComponent<Slider> ().value);
 	}
 
 	public void rcamm(){
@@ -114,7 +113,7 @@ public class sus_menu : MonoBehaviour {
 		car = parent.transform.GetChild (0).gameObject;
 		car.GetComponent<RCC_CarControllerV3> ().RearRightWheelCollider.GetComponent<RCC_WheelCollider> ().camber = rcam.GetComponent<Slider> ().value;
 		car.GetComponent<RCC_CarControllerV3> ().RearLeftWheelCollider.GetComponent<RCC_WheelCollider> ().camber = rcam.GetComponent<Slider> ().value;
-		PlayerPrefs.SetInt (name + "r_camber", (int)rcam.GetComponent<Slider> ().value);
+		PlayerPrefs.SetFloat (name + "r_camber", rcam.GetComponent<Slider> ().value);
 	}
 
 	public void fsprr(){

@@ -125,7 +125,7 @@ public class garage_tests {
 
 	[Fact]
 	public void suspension_starts_from_defaults_and_saved_values () {
-		PlayerPrefs.SetInt ("1-m3r_camber", 3);
+		PlayerPrefs.SetFloat ("1-m3r_camber", 3f);
 		play.load (0);
 		sus_menu sus = example.find<sus_menu> ("suspension menu");
 		RCC_CarControllerV3 car = example.rcc;
@@ -155,7 +155,7 @@ public class garage_tests {
 		sus.rcamm ();
 		Assert.Equal (2.7f, car.RearRightWheelCollider.camber);
 		Assert.Equal (0f, car.FrontLeftWheelCollider.camber);
-		Assert.Equal (2, PlayerPrefs.GetInt ("1-m3r_camber"));
+		Assert.Equal (2.7f, PlayerPrefs.GetFloat ("1-m3r_camber"));
 	}
 
 	[Theory]
