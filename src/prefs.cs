@@ -13,7 +13,7 @@ public class prefs : MonoBehaviour {
 	JointSpring fspring;
 	JointSpring rspring;
 
-	int x = 0;
+	int frames = 0;
 
 	RCC_CarControllerV3.WheelType wheeltype;
 
@@ -26,20 +26,20 @@ public class prefs : MonoBehaviour {
 	void Update () {
 		// Reapplying over 61 frames lets the settings take hold even if the car sets its own
 		// values after its first frames; with create_menu nonzero nothing is applied.
-		if (PlayerPrefs.GetInt ("create_menu") == 0 && x < 61) {
+		if (PlayerPrefs.GetInt ("create_menu") == 0 && frames < 61) {
 
-			xx1 ();
+			load_suspension ();
 			// The torque curve is rebuilt after each group because gears, RPM limit and drive type
 			// feed into it.
 			parent.transform.GetChild (0).GetComponent<RCC_CarControllerV3> ().TorqueCurve ();
-			xx2 ();
+			load_nitro_turbo ();
 			parent.transform.GetChild (0).GetComponent<RCC_CarControllerV3> ().TorqueCurve ();
-			xx3 ();
+			load_engine ();
 			parent.transform.GetChild (0).GetComponent<RCC_CarControllerV3> ().TorqueCurve ();
-			xx4 ();
+			load_steering ();
 			parent.transform.GetChild (0).GetComponent<RCC_CarControllerV3> ().TorqueCurve ();
 
-			x++;
+			frames++;
 		}
 	}
 
@@ -47,7 +47,7 @@ public class prefs : MonoBehaviour {
 	/// Applies steering angle and driving aids; a stored 0 is treated as unset and replaced by a
 	/// default before use.
 	/// </summary>
-	void xx4(){
+	void load_steering(){
 		// loading
 		car = parent.transform.GetChild (0).gameObject;
 
@@ -111,9 +111,9 @@ public class prefs : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Drive type is read under the car name that xx1 set.
+	/// Drive type is read under the car name that load_suspension set.
 	/// </summary>
-	void xx3(){
+	void load_engine(){
 		// Values other than 0, 1 or 2 leave the previous wheel type in place.
 		switch (PlayerPrefs.GetInt (name + "wheel_type")) {
 		case 0:
@@ -152,7 +152,7 @@ public class prefs : MonoBehaviour {
 	/// <summary>
 	/// Same inverted flags as nitro_turbo: 0 or unset enables nitro and turbo.
 	/// </summary>
-	void xx2(){
+	void load_nitro_turbo(){
 		// nitro turbo
 		car = parent.transform.GetChild (0).gameObject;
 		if (PlayerPrefs.GetInt ("usenitro") == 0)
@@ -169,7 +169,7 @@ public class prefs : MonoBehaviour {
 	/// <summary>
 	/// Loads per-car suspension; keys are prefixed with name, so each car keeps its own values.
 	/// </summary>
-	void xx1(){
+	void load_suspension(){
 		//sus
 		car = parent.transform.GetChild (0).gameObject;
 		name = car.name;
