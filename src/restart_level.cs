@@ -14,8 +14,8 @@ public class restart_level : MonoBehaviour {
 	void Update () {
 	}
 
-	void OnTriggerStay(Collider xx){
-		if (xx.gameObject.tag == "Player") {
+	void OnTriggerStay(Collider other){
+		if (other.gameObject.tag == "Player") {
 			// Loading by buildIndex restarts the active level whatever its name.
 			SceneManager.LoadScene (SceneManager.GetActiveScene ().buildIndex);
 		}
