@@ -7,7 +7,7 @@ public class car_ins : MonoBehaviour
 {
     public GameObject[] cars=new GameObject[17];
     public int index;
-    GameObject tempx;
+    GameObject car;
     public GameObject parent;
     public int tempint;
     private bool changed;
@@ -25,8 +25,8 @@ public class car_ins : MonoBehaviour
         // tempint is the car on show; index is the chosen owned car.
         tempint=index;
         Quaternion rot = gameObject.transform.rotation;
-        tempx = Instantiate(cars[index], transform.position, rot);
-        tempx.transform.parent = parent.transform;
+        car = Instantiate(cars[index], transform.position, rot);
+        car.transform.parent = parent.transform;
     }
 
     
