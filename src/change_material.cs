@@ -7,7 +7,7 @@ using UnityEngine;
 public class change_material : MonoBehaviour
 {
     public List<Material> materials = new List<Material>();
-    Color neww;
+    Color new_color;
     Color old;
     public bool is_Changeable = true;
     public bool diff;
@@ -22,18 +22,18 @@ public class change_material : MonoBehaviour
             {
                 foreach (Material m in materials)
                 {
-                    neww = Random.ColorHSV();
+                    new_color = Random.ColorHSV();
                     // Changing a shared material recolours every renderer using it, not just this
                     // object.
-                    m.color = neww;
+                    m.color = new_color;
                 }
             }
             else
             {
-                neww = Random.ColorHSV();
+                new_color = Random.ColorHSV();
                 foreach (Material m in materials)
                 {
-                    m.color = neww;
+                    m.color = new_color;
                 }
             }
          
