@@ -128,9 +128,6 @@ public class prefs : MonoBehaviour {
 		}
 		parent.transform.GetChild (0).gameObject.GetComponent<RCC_CarControllerV3> ()._wheelTypeChoise = wheeltype;
 
-		// name
-		name = parent.transform.GetChild (0).gameObject.name;
-	
 		// cut
 		if (PlayerPrefs.GetInt ("cutter") == 1)
 			parent.transform.GetChild (0).GetComponent<RCC_CarControllerV3> ().maxEngineRPM = 7500f;
